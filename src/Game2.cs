@@ -137,7 +137,7 @@ namespace Cosa
 
             spriteBatch.Begin();
 
-            spriteBatch.DrawString(spriteFont, "Pitch:" + modelRotationX + ", Roll:" + modelRotationX + ", Yaw:" + modelRotationZ, new Vector2(100, 60), Color.White);
+            spriteBatch.DrawString(spriteFont, "Pitch:" + modelRotationZ + ", Roll:" + modelRotationX + ", Yaw:" + modelRotationY, new Vector2(100, 60), Color.White);
             spriteBatch.End();
 
             base.Draw(gameTime);
