@@ -21,8 +21,8 @@ namespace Cosa
 
         /// <summary>
         /// When checked, opens the port named in the combo box and enables the timer. When
-        /// unchecked, disables the timer first, then flushes and closes. If closing throws, the box
-        /// is re-checked so the UI still reads open.
+        /// unchecked, disables the timer first, then flushes and closes an open port. If closing
+        /// throws, the box is re-checked so the UI still reads open.
         /// </summary>
         public static void Checked()
         {
@@ -42,8 +42,11 @@ namespace Cosa
                 timer.Enabled = false;
                 try
                 {
-                    Puerto.DiscardInBuffer();
-                    Puerto.DiscardOutBuffer();
+                    if (Puerto.IsOpen)
+                    {
+                        Puerto.DiscardInBuffer();
+                        Puerto.DiscardOutBuffer();
+                    }
                     cierra_puerto(Puerto);
                     cBPuertos.Text = "Puerto Cerrado";
                 }

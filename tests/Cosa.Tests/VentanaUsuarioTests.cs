@@ -79,6 +79,29 @@ namespace Cosa.Tests
             Assert.Equal(new[] { "a", "", "b" }, SerialCOM.timerString("a,,b"));
         }
 
+        [Fact]
+        public void LaCasillaDeUnPuertoQueNoSeAbrioSeDesmarca()
+        {
+            VentanaUsuario ventana = new VentanaUsuario();
+            ventana.Show();
+            SerialCOM.cmbPuertos.Text = "/dev/noexiste";
+            Assert.ThrowsAny<Exception>(() => SerialCOM.cBPuertos.Checked = true);
+
+            // A message box would wait for a click: it is closed, and the test fails on what follows.
+            EventHandler cerrar = (sender, e) =>
+            {
+                foreach (Form mensaje in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    mensaje.Close();
+            };
+            Application.Idle += cerrar;
+            SerialCOM.cBPuertos.Checked = false;
+            Application.Idle -= cerrar;
+
+            Assert.False(SerialCOM.cBPuertos.Checked);
+            Assert.Equal("Puerto Cerrado", SerialCOM.cBPuertos.Text);
+            ventana.Close();
+        }
+
         /// <summary>Lets the windows and their timers run until the condition holds, 5 s at most.</summary>
         static void Esperar(Func<bool> condicion)
         {
