@@ -23,7 +23,6 @@ namespace Cosa
 
         #endregion
 
-        #region "Inicio"
 
         public Control form;
 
@@ -172,28 +171,16 @@ namespace Cosa
 
         }
 
-        #endregion
-
-        #region"Inicio2"
-        // VARIABLES:
-        // NUMERO NOMBRE --> TIPO
-        
-        // PROGRAMA
-        private Rectangle tallo2Rectangle;      // 1  tallo2Rectangle --> Rectangle
+        private Rectangle tallo2Rectangle;
         /// <summary>
         /// Replaced by the array from posicionesD, whose length is barraNumbers.
         /// </summary>
-        private int[] Posiciones = new int[5];  // 2  Posiciones[5]   --> int
-        // HORMIGAS
-        private List<hormiga> ants = new List<hormiga>();   // 28   ants       --> hormiga
-        Random random = new Random();           //      random    --> Random
-        // GUSANOS
-        private List<gusano> worms = new List<gusano>();  // 49  worms 
+        private int[] Posiciones = new int[5];
+        private List<hormiga> ants = new List<hormiga>();
+        Random random = new Random();
+        private List<gusano> worms = new List<gusano>();
         private List<araña> spiders = new List<araña>();
-        // ARAÑA
-        // UNIVERSALES
 
-        #endregion
 
         /// <summary>
         /// Allows the game to run logic such as updating the world,
@@ -206,7 +193,6 @@ namespace Cosa
         {
             CurrentState = Keyboard.GetState();
             Back.Update(gameTime);
-            #region "Inicio3"
 
             // While setup is active, the round settings are copied from the hosting window on
             // every frame. The last values read before the game starts are the ones used.
@@ -443,17 +429,14 @@ namespace Cosa
                 form.Fin = true;
             }
             base.Update(gameTime);
-            #endregion
         }
 
-        #region"Update"
         private Microsoft.Xna.Framework.Vector2 hojaOrigin = Microsoft.Xna.Framework.Vector2.Zero;
         private float hojaRotation = 0;
         private Microsoft.Xna.Framework.Color hojaColor = Microsoft.Xna.Framework.Color.White;
         private Microsoft.Xna.Framework.Vector3 indicadorColor = new Vector3(100, 255, 0);
         private bool indicadorVisible = false;
 
-        #endregion
 
         /// <summary>
         /// This is called when the game should draw itself.
@@ -499,7 +482,6 @@ namespace Cosa
             spriteBatch.End();
             base.Draw(gameTime);
         }
-        #region Draw
         private GraphicsDeviceManager graphics;
         private SpriteBatch spriteBatch;
         private Texture2D BackgroundT;
@@ -507,27 +489,17 @@ namespace Cosa
         private float AntTime, SpiderTime;
         private int AntFrecuencia, AntReferencia, SpiderFrecuencia, SpiderReferencia;
         private bool spawning = false;
-        #endregion
 
-        #region"Draw2"
-        // NOMBRE --> TIPO
-        // hojaVariable --> float
-        //
         int ScreenWidth, ScreenHeight;
-        // PROGRAMA
-        private Texture2D tallo2Texture;    // 5 tallo2Texture --> Texture2D
-        // HORMIGAS
-        private Texture2D barraTexture, talloTexture;   // 11  barraTexture --> Texture2D
-                                                        // talloTexture --> Texture2D
-        private Rectangle talloRectangle;     // 12 talloRectangle --> Rectangle
-        private Texture2D gusanoTexture, hojaTexture;  // 13  gusanoTexture --> Texture2D
-                                                       // hojaTexture --> Texture2D
-        public float hojaVariable, hojaAnterior;                  // hojaVariable --> float
+        private Texture2D tallo2Texture;
+        private Texture2D barraTexture, talloTexture;
+        private Rectangle talloRectangle;
+        private Texture2D gusanoTexture, hojaTexture;
+        public float hojaVariable, hojaAnterior;
         private Microsoft.Xna.Framework.Rectangle gusanoRectangle;
-        private Microsoft.Xna.Framework.Rectangle hojaRectangle;  // 14  gusanoRectangle --> Rectangle
-                                                // 15  hojaRectangle   --> Rectangle
-        private Microsoft.Xna.Framework.Vector2 hojaPosition;           //     hojaPosition    --> Vector2
-        private Microsoft.Xna.Framework.Rectangle hojaRectangle2;         // 16  hojaRectangle2  --> Rectangle
+        private Microsoft.Xna.Framework.Rectangle hojaRectangle;
+        private Microsoft.Xna.Framework.Vector2 hojaPosition;
+        private Microsoft.Xna.Framework.Rectangle hojaRectangle2;
         private Microsoft.Xna.Framework.Color[] hojaTextureData;
         private Microsoft.Xna.Framework.Color[] hormigaTextureData;
         private Microsoft.Xna.Framework.Color[] gusanoTextureData;
@@ -535,15 +507,8 @@ namespace Cosa
         private Microsoft.Xna.Framework.Rectangle indicadorRectangle;
         private Microsoft.Xna.Framework.Vector2 velocity;
 
-        #endregion
-        #region"Declaracion"
-
-        #endregion
-        #region Working
-
         Microsoft.Xna.Framework.Input.KeyboardState CurrentState;
         Microsoft.Xna.Framework.Input.KeyboardState PreviousState;
         
     }
-    #endregion
 }
