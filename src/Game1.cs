@@ -180,7 +180,7 @@ namespace Cosa
         Random random = new Random();
         private List<gusano> worms = new List<gusano>();
         private List<araña> spiders = new List<araña>();
-
+        int Points = 0, PointsSpider = 0, PointsWorms = 0;
 
         /// <summary>
         /// Allows the game to run logic such as updating the world,
@@ -188,7 +188,6 @@ namespace Cosa
         /// </summary>
         /// <param name="gameTime">Provides a snapshot of timing values.</param>
         /// 
-        int Points = 0, PointsSpider = 0, PointsWorms = 0;
         protected override void Update(GameTime gameTime)
         {
             CurrentState = Keyboard.GetState();
@@ -357,7 +356,7 @@ namespace Cosa
                 if (hojaRotation <= -0.25) worms[w].Limit = true; else worms[w].Limit = false;
                 // A worm on the leaf is held at the leaf's height near its tip. At rotation 0 this
                 // is hojaPosition.Y. At 0.5 with a 200-pixel leaf it is about 86 pixels higher.
-                if (worms[w].Collision) worms[w].Position.Y = -1 * float.Parse((Math.Sin(hojaRotation) * (hojaTexture.Width - 20) + Math.Pow(Math.Sin(hojaRotation), 2) * 2).ToString()) + hojaPosition.Y;
+                if (worms[w].Collision) worms[w].Position.Y = -1 * (float)(Math.Sin(hojaRotation) * (hojaTexture.Width - 20) + Math.Pow(Math.Sin(hojaRotation), 2) * 2) + hojaPosition.Y;
                 if (worms[w].CurrentState == gusano.states.dissapearing)
                 {
                     // Worms and spiders add a point only when they leave in the dissapearing state
@@ -385,7 +384,7 @@ namespace Cosa
                 if (hojaRotation >= 0.2) spiders[s].Limit = true; else spiders[s].Limit = false;
                 // The web is hung so its bottom sits on the leaf tip. The height is the leaf width
                 // times sin(rotation) above hojaPosition.Y, minus the web texture height.
-                if (spiders[s].Collision) spiders[s].Telaraña.Posicion1.Y = -1 * float.Parse((Math.Sin(hojaRotation) * (hojaTexture.Width)).ToString()) + hojaPosition.Y - spiders[s].Telaraña.Texture1.Height;
+                if (spiders[s].Collision) spiders[s].Telaraña.Posicion1.Y = -1 * (float)(Math.Sin(hojaRotation) * hojaTexture.Width) + hojaPosition.Y - spiders[s].Telaraña.Texture1.Height;
                 if (spiders[s].CurrentState == araña.states.dissapearing)
                 {
                     if (spiders[s].Win == true) PointsSpider++;
@@ -405,7 +404,7 @@ namespace Cosa
             // it to ±0.67 radians. A value of 300 gives 0.67, 335 gives 0, and 370 gives -0.67.
             // Values outside 300..370 stay at the limits. Because this runs every frame, it
             // replaces any change made to hojaRotation earlier in the same Update.
-            hojaRotation = (300 - hojaVariable) * 2 * (float)0.67 / 70 + (float)0.67;
+            hojaRotation = (300 - hojaVariable) * 2 * 0.67f / 70 + 0.67f;
             if (hojaRotation < -0.67f) hojaRotation = -0.67f;
             if (hojaRotation > 0.67f) hojaRotation = 0.67f;
 
@@ -459,7 +458,7 @@ namespace Cosa
 
                 spriteBatch.Draw(tallo2Texture, tallo2Rectangle, Microsoft.Xna.Framework.Color.White);
                 for (int i = 0; i < barraNumbers; i++)
-                    spriteBatch.Draw(barraTexture, barraRectangle[i], Color.White); ;
+                    spriteBatch.Draw(barraTexture, barraRectangle[i], Color.White);
                 spriteBatch.Draw(talloTexture, talloRectangle, Color.White);
                 // Uses the same rotation and origin as spriteTransform1, so the drawn leaf and the
                 // collision shape agree.

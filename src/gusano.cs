@@ -38,7 +38,6 @@ namespace Cosa
 
         }
         public gusano()
-            : base()
         {
             Position = new Vector2(0, 200);
         }

@@ -40,7 +40,7 @@ namespace Cosa
         {
             // Moves by last frame's Speed before the switch sets a new one, so a state's speed
             // takes effect a frame late. Entering waiting still moves 2 px once.
-            this.Position += new Vector2(this.Speed.X, this.Speed.Y);
+            this.Position += this.Speed;
             switch (this.CurrentState)
             {
                 case states.walking:
