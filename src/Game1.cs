@@ -233,13 +233,13 @@ namespace Cosa
             // The order is move the pivot to the origin, rotate, then place at hojaPosition. This
             // matches the rotation and origin passed to spriteBatch.Draw for the leaf, so the
             // collision test lines up with what is drawn.
-            Microsoft.Xna.Framework.Matrix spriteTransform1 =
+            Microsoft.Xna.Framework.Matrix hojaTransform =
                 Matrix.CreateTranslation(new Microsoft.Xna.Framework.Vector3(-hojaOrigin, 0.0f)) *
                 Matrix.CreateRotationZ(hojaRotation) *
                 Matrix.CreateTranslation(new Microsoft.Xna.Framework.Vector3(hojaPosition, 0.0f));
             // An axis-aligned box around the rotated leaf, used as a cheap test before the
             // per-pixel check on each ant.
-            hojaRectangle2 = CollisionPerPixel.CalculateBoundingRectangle(new Microsoft.Xna.Framework.Rectangle(0, 0, hojaTexture.Width, hojaTexture.Height), spriteTransform1);
+            hojaRectangle2 = CollisionPerPixel.CalculateBoundingRectangle(new Microsoft.Xna.Framework.Rectangle(0, 0, hojaTexture.Width, hojaTexture.Height), hojaTransform);
 
             // Ants appear only when no spider is on screen and at least 6 seconds remain.
             if (spiders.Count == 0) spawning = true; else spawning = false;
@@ -293,7 +293,7 @@ namespace Cosa
                 {
                     if (hormigaRectangle2.Intersects(hojaRectangle2))
                     {
-                        if (CollisionPerPixel.IntersectPixels(spriteTransform, hormiga.Texture.Width, hormiga.Texture.Height, hormigaTextureData, spriteTransform1, hojaTexture.Width, hojaTexture.Height, hojaTextureData))
+                        if (CollisionPerPixel.IntersectPixels(spriteTransform, hormiga.Texture.Width, hormiga.Texture.Height, hormigaTextureData, hojaTransform, hojaTexture.Width, hojaTexture.Height, hojaTextureData))
                         {
                             ants[x].Collision = true;
                             // On the leaf, the ant's speed follows the leaf angle. At rotation 0
@@ -347,7 +347,7 @@ namespace Cosa
 
                 // Worms use an unrotated transform at their position. Once Collision is set it is
                 // never cleared here.
-                if (CollisionPerPixel.IntersectPixels(wormFinalMatrix, worms[w].Texture.Width, worms[w].Texture.Height, worms[w].TextureData, spriteTransform1, hojaTexture.Width, hojaTexture.Height, hojaTextureData))
+                if (CollisionPerPixel.IntersectPixels(wormFinalMatrix, worms[w].Texture.Width, worms[w].Texture.Height, worms[w].TextureData, hojaTransform, hojaTexture.Width, hojaTexture.Height, hojaTextureData))
                 {
                     worms[w].Collision = true;
                 }
@@ -372,12 +372,12 @@ namespace Cosa
                 spiders[s].Update(gameTime);
 
 
-                Microsoft.Xna.Framework.Matrix SpiderMatrix1 =
+                Microsoft.Xna.Framework.Matrix telarañaTransform =
                 Matrix.CreateTranslation(new Microsoft.Xna.Framework.Vector3(new Microsoft.Xna.Framework.Vector2(0, 0), 0.0f)) *
                 Matrix.CreateRotationZ(0) *
                 Matrix.CreateTranslation(new Microsoft.Xna.Framework.Vector3(spiders[s].Telaraña.Posicion1, 0.0f));
 
-                if (CollisionPerPixel.IntersectPixels(SpiderMatrix1, spiders[s].Telaraña.Texture1.Width, spiders[s].Telaraña.Texture1.Height, spiders[s].TelaTextureData, spriteTransform1, hojaTexture.Width, hojaTexture.Height, hojaTextureData))
+                if (CollisionPerPixel.IntersectPixels(telarañaTransform, spiders[s].Telaraña.Texture1.Width, spiders[s].Telaraña.Texture1.Height, spiders[s].TelaTextureData, hojaTransform, hojaTexture.Width, hojaTexture.Height, hojaTextureData))
                 {
                     spiders[s].Collision = true;
                 }
@@ -460,7 +460,7 @@ namespace Cosa
                 for (int i = 0; i < barraNumbers; i++)
                     spriteBatch.Draw(barraTexture, barraRectangle[i], Color.White);
                 spriteBatch.Draw(talloTexture, talloRectangle, Color.White);
-                // Uses the same rotation and origin as spriteTransform1, so the drawn leaf and the
+                // Uses the same rotation and origin as hojaTransform, so the drawn leaf and the
                 // collision shape agree.
                 spriteBatch.Draw(hojaTexture, hojaPosition, hojaRectangle, Microsoft.Xna.Framework.Color.White, hojaRotation, hojaOrigin, 1.0f, SpriteEffects.None, 0);
                 
