@@ -375,16 +375,16 @@ namespace Cosa
                 Microsoft.Xna.Framework.Matrix telarañaTransform =
                 Matrix.CreateTranslation(new Microsoft.Xna.Framework.Vector3(new Microsoft.Xna.Framework.Vector2(0, 0), 0.0f)) *
                 Matrix.CreateRotationZ(0) *
-                Matrix.CreateTranslation(new Microsoft.Xna.Framework.Vector3(spiders[s].Telaraña.Posicion1, 0.0f));
+                Matrix.CreateTranslation(new Microsoft.Xna.Framework.Vector3(spiders[s].Telaraña.Posicion, 0.0f));
 
-                if (CollisionPerPixel.IntersectPixels(telarañaTransform, spiders[s].Telaraña.Texture1.Width, spiders[s].Telaraña.Texture1.Height, spiders[s].TelaTextureData, hojaTransform, hojaTexture.Width, hojaTexture.Height, hojaTextureData))
+                if (CollisionPerPixel.IntersectPixels(telarañaTransform, spiders[s].Telaraña.Texture.Width, spiders[s].Telaraña.Texture.Height, spiders[s].TelaTextureData, hojaTransform, hojaTexture.Width, hojaTexture.Height, hojaTextureData))
                 {
                     spiders[s].Collision = true;
                 }
                 if (hojaRotation >= 0.2) spiders[s].Limit = true; else spiders[s].Limit = false;
                 // The web is hung so its bottom sits on the leaf tip. The height is the leaf width
                 // times sin(rotation) above hojaPosition.Y, minus the web texture height.
-                if (spiders[s].Collision) spiders[s].Telaraña.Posicion1.Y = -1 * (float)(Math.Sin(hojaRotation) * hojaTexture.Width) + hojaPosition.Y - spiders[s].Telaraña.Texture1.Height;
+                if (spiders[s].Collision) spiders[s].Telaraña.Posicion.Y = -1 * (float)(Math.Sin(hojaRotation) * hojaTexture.Width) + hojaPosition.Y - spiders[s].Telaraña.Texture.Height;
                 if (spiders[s].CurrentState == araña.states.dissapearing)
                 {
                     if (spiders[s].Win == true) PointsSpider++;

@@ -13,8 +13,8 @@ namespace Cosa
     /// </summary>
     class Telaraña
     {
-        public Texture2D Texture1;
-        public Vector2 Posicion1;
+        public Texture2D Texture;
+        public Vector2 Posicion;
 
          
 

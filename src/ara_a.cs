@@ -66,10 +66,10 @@ namespace Cosa
 
 
 
-            this.Telaraña.Texture1 = Content.Load<Texture2D>("Tela2");
+            this.Telaraña.Texture = Content.Load<Texture2D>("Tela2");
             // One Color per pixel in row order. The length must equal Width * Height for GetData.
-            this.TelaTextureData = new Color[this.Telaraña.Texture1.Width * this.Telaraña.Texture1.Height];
-            this.Telaraña.Texture1.GetData<Color>(this.TelaTextureData);
+            this.TelaTextureData = new Color[this.Telaraña.Texture.Width * this.Telaraña.Texture.Height];
+            this.Telaraña.Texture.GetData<Color>(this.TelaTextureData);
      
         }
         public void Update(GameTime gameTime)
@@ -91,13 +91,13 @@ namespace Cosa
 
                         // With a 100-pixel-wide texture, the web sits at x = 100 + 50 + 95 = 245
                         // and starts at y = 30.
-                        this.Telaraña.Posicion1.X = this.TextureNormal.Width + this.TextureNormal.Width / 2 + 95;
-                        this.Telaraña.Posicion1.Y = 30;
+                        this.Telaraña.Posicion.X = this.TextureNormal.Width + this.TextureNormal.Width / 2 + 95;
+                        this.Telaraña.Posicion.Y = 30;
                     }
                     break;
                 case states.searching:
                     // The web keeps dropping until something outside sets Collision.
-                    this.Telaraña.Posicion1.Y += (int)this.Speed.Y;
+                    this.Telaraña.Posicion.Y += (int)this.Speed.Y;
                     if (this.Collision)
                     {
                         this.CurrentState = states.pulling;
@@ -140,7 +140,7 @@ namespace Cosa
                     // The spider climbs while the web keeps falling. Win is set once the sprite is
                     // fully above the screen.
                     this.Position.Y -= this.Speed.Y;
-                    this.Telaraña.Posicion1.Y += (int)this.Speed.Y;
+                    this.Telaraña.Posicion.Y += (int)this.Speed.Y;
                     if (this.Position.Y < -1 * this.TextureNormal.Height)
                     {
                         this.Win = true;
@@ -169,13 +169,13 @@ namespace Cosa
                     spriteBatch.Draw(this.Texture, this.Position, null, Color.White);
                     break;
                 case states.searching:
-                    spriteBatch.Draw(this.Telaraña.Texture1, this.Telaraña.Posicion1, null, Color.White);
+                    spriteBatch.Draw(this.Telaraña.Texture, this.Telaraña.Posicion, null, Color.White);
                     spriteBatch.Draw(this.Texture, this.Position, null, Color.White);
                     break;
                 case states.pulling:
                     this.Texture = this.TexturePull;
                     this.LimiteSuperior.Draw(spriteBatch);
-                    spriteBatch.Draw(this.Telaraña.Texture1, this.Telaraña.Posicion1, null, Color.White);
+                    spriteBatch.Draw(this.Telaraña.Texture, this.Telaraña.Posicion, null, Color.White);
                     spriteBatch.Draw(this.Texture, this.Position, null, Color.White);
                     break;
                 case states.biting:
