@@ -15,7 +15,7 @@ namespace Cosa
     class hormiga
     {
         public static Texture2D Texture;
-        public static Texture2D Texture2;
+        public static Texture2D TextureEspejo;
         public static Rectangle Rectangle;
         
         public Vector2 Speed = new Vector2(2, 0);
@@ -33,7 +33,7 @@ namespace Cosa
         {
         	
             Texture = Content.Load<Texture2D>("CosaHormiga");
-            Texture2 = Content.Load<Texture2D>("CosaHormigaEspejo");
+            TextureEspejo = Content.Load<Texture2D>("CosaHormigaEspejo");
             Rectangle = new Rectangle(0, 0, Texture.Width, Texture.Height);
         }
         public void Update(GameTime gameTime)
@@ -79,7 +79,7 @@ namespace Cosa
         {
             // The mirrored texture is used only while returning.
             if (this.CurrentState == states.returning)
-                spriteBatch.Draw(Texture2, this.Position, Rectangle, Color.White, Rotation, Vector2.Zero, 1f, SpriteEffects.None, 0);
+                spriteBatch.Draw(TextureEspejo, this.Position, Rectangle, Color.White, Rotation, Vector2.Zero, 1f, SpriteEffects.None, 0);
             else
                 spriteBatch.Draw(Texture, this.Position, Rectangle, Color.White, Rotation, Vector2.Zero, 1f, SpriteEffects.None, 0);
         }
