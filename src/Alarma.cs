@@ -19,7 +19,7 @@ namespace Cosa
         Texture2D Texture;
         public float Time = 0;
         public int Count = 4;
-        int num;
+        int Phase;
         public bool Finish = false;
 
         public void Load(ContentManager Content)
@@ -32,13 +32,13 @@ namespace Cosa
         {
             if (Count > 0)
             {
-                if (num == 1)
+                if (Phase == 1)
                 {
                     Time -= (float)gameTime.ElapsedGameTime.TotalSeconds;
                     Visible = true;
                     if (Time < 0)
                     {
-                        num = 0;
+                        Phase = 0;
                         Count -= 1;
                     }
 
@@ -48,7 +48,7 @@ namespace Cosa
                     // Time ends slightly above 0.5 here, so the visible phase drains about 0.5 s
                     // before Count drops.
                     if (Time > .5)
-                        num = 1;
+                        Phase = 1;
                     Time += (float)gameTime.ElapsedGameTime.TotalSeconds;
                     Visible = false;
                 }
